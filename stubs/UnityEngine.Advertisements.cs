@@ -1,0 +1,2 @@
+// Stand-in for Unity Ads, which AdManager only names.
+namespace UnityEngine.Advertisements;
