@@ -1,2 +1,2 @@
-// Stand-in for Unity Ads, which AdManager only names.
+// Stand-in: AdManager only names Unity Ads.
 namespace UnityEngine.Advertisements;

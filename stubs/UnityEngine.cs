@@ -28,7 +28,7 @@ public class MonoBehaviour : Object
         Console.WriteLine(message);
     }
 
-    // Calls the named method, private ones too, as the engine calls Awake and Update.
+    // Calls the named method, private ones too.
     public void SendMessage(string methodName)
     {
         GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(this, null);

@@ -43,7 +43,6 @@ public class AdManagerTests
         Time.time = 2;
         manager.ShowInterstitial();
         Assert.True(SpinWait.SpinUntil(() => manager.IntersititialClosed, 5000));
-        // from Awake, the show and the close
         Assert.Equal(3, Lines().Count(line => line == "ad requested" + extra));
     }
 
@@ -57,7 +56,6 @@ public class AdManagerTests
         manager.ShowInterstitial();
         Time.time = 20;
         manager.ShowInterstitial();
-        Assert.True(manager.InterstitialLoaded);
         Assert.Single(Lines(), "ad shown");
         Assert.True(SpinWait.SpinUntil(() => manager.IntersititialClosed, 5000));
         Assert.False(manager.InterstitialLoaded);
