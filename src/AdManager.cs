@@ -74,7 +74,6 @@ public class AdManager : MonoBehaviour {
             }
             
             print("Interstitial Loaded and Showed");
-            request = new AdRequest.Builder().Build();
             interstitialAd.LoadAd(request);
         }
         else
